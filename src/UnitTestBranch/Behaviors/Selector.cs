@@ -1,0 +1,33 @@
+using System;
+using System.Linq;
+
+using Microsoft.Xna.Framework;
+
+namespace CashierCrisis.Behaviors
+{
+    public class Selector : Composite
+    {
+        private int childIndex = 0;
+
+        public override Status Execute(GameTime gameTime)
+        {
+            if(Children.Count == 0 || childIndex >= Children.Count)
+            {
+                return Failed;
+            }
+
+            Behavior node = Children[childIndex];
+
+            switch (node.Execute(gameTime))
+            {
+                case Status.Completed: return Completed;
+                case Status.Failed:
+                    childIndex++;
+                    return Running;
+                case Status.Running: return Running;
+            }
+
+            return base.Execute(gameTime);   
+        }
+    }
+}
