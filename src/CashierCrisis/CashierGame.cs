@@ -275,6 +275,7 @@ namespace CashierCrisis
 
             /* set global parameter for screen bounds */
             Parameters.SetParam("ScreenRect", screenRect);
+            Parameters.SetParam("MenuSlot1", new Vector2(width / 2 - 120, height / 2));
 
             graphics.ApplyChanges();
         }

@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework.Graphics;
 
 namespace CashierCrisis
 {
-    public enum Category
+    public enum LogCategory
     {
         General,
         Error,

@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Color = Microsoft.Xna.Framework.Graphics.Color;
+using Color = Microsoft.Xna.Framework.Color;
 
 namespace CashierCrisis.Entities
 {
@@ -54,6 +54,9 @@ namespace CashierCrisis.Entities
         public StatusBarComponent(string name):base(name)
         {
             BarHeight = 24;
+            FillColor = Color.Green;
+            LowColor = Color.Red;
+            Low = MoodComponent.AngryMood;
         }
 
         public override void Draw(SpriteBatch spriteBatch)

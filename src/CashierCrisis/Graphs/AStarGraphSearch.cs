@@ -128,7 +128,7 @@ namespace CashierCrisis.Graphs
                 foreach (E edge in _graph.Edges(nextClosestNode))
                 {
                     var hCost = _heuristic.Calculate(_graph, _target, edge.To);
-                    var gCost = _gCosts[nextClosestNode] + edge.To;
+                    var gCost = _gCosts[nextClosestNode] + edge.Cost;
                     if (_searchFrontier[edge.To] == null)
                     {
                         _fCosts[edge.To] = gCost + hCost;

@@ -30,6 +30,14 @@ namespace CashierCrisis.Graphs
                 }
             }
 
+            /* link every cell to its neighbours */
+            for (int rows = 0; rows < numCellsY; ++rows)
+            {
+                for (int columns = 0; columns < numCellsX; ++columns)
+                {
+                    AddAllNeighborsToGridNode(rows, columns, numCellsX, numCellsY);
+                }
+            }
         }
 
         public void AddAllNeighborsToGridNode(int rows, int columns, int numCellsX, int numCellsY)

@@ -5,12 +5,12 @@ using Microsoft.Xna.Framework.Input;
 
 namespace CashierCrisis.Behaviors
 {
-    public class Parrallel : Composite
+    public class Parallel : Composite
     {
         public bool AllFail { get; set; }
         public bool AllComplete { get; set; }
 
-        public Parrallel()
+        public Parallel()
         {
             AllComplete = false;
             AllFail = false;
@@ -20,12 +20,13 @@ namespace CashierCrisis.Behaviors
         {
             int f = 0;
             int s = 0;
+            bool running = false;
             for(int i = 0; i < Children.Count; i++)
             {
                 Status status = Children[i].Execute(gameTime);
                 if(status == Status.Running)
                 {
-                    return Status.Running;
+                    running = true;
                 }
                 else if(status == Status.Failed)
                 {
@@ -57,6 +58,10 @@ namespace CashierCrisis.Behaviors
                         }
                     }
                 }
+            }
+            if (running)
+            {
+                return Running;
             }
             return base.Execute(gameTime);
         }

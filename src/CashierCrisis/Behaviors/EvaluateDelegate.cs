@@ -1,0 +1,4 @@
+namespace CashierCrisis.Behaviors
+{
+    public delegate bool EvaluateDelegate();
+}

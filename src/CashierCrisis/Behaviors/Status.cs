@@ -1,0 +1,10 @@
+namespace CashierCrisis.Behaviors
+{
+    public enum Status
+    {
+        Inactive,
+        Completed,
+        Failed,
+        Running
+    }
+}

@@ -1,0 +1,7 @@
+namespace CashierCrisis.Core
+{
+    public interface IVisitable
+    {
+        void Accept(IVisitor visitor);
+    }
+}

@@ -1,0 +1,9 @@
+using CashierCrisis.Behaviors;
+
+namespace CashierCrisis.Core
+{
+    public interface IVisitor
+    {
+        void Visit(Behavior behavior);
+    }
+}

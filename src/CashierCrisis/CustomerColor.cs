@@ -1,0 +1,10 @@
+namespace CashierCrisis
+{
+    public enum CustomerColor
+    {
+        Red,
+        Green,
+        Blue,
+        Yellow
+    }
+}

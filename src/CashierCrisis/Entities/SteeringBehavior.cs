@@ -1,0 +1,12 @@
+namespace CashierCrisis.Entities
+{
+    public enum SteeringBehavior
+    {
+        Arrive,
+        Evade,
+        Flee,
+        Pursuit,
+        Seek,
+        Seperation
+    }
+}

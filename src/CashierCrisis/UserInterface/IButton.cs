@@ -1,0 +1,7 @@
+namespace CashierCrisis.UserInterface
+{
+    public interface IButton
+    {
+        void OnPressed();
+    }
+}

@@ -1,0 +1,4 @@
+namespace CashierCrisis.UserInterface
+{
+    public delegate void WidgetCallback(UIWidget widget);
+}
