@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Xna.Framework;
 
 namespace CashierCrisis.Entities
@@ -89,7 +90,7 @@ namespace CashierCrisis.Entities
             {
                 _mood -= MoodDecayRate * seconds;
             }
-            _mood = MathHelper.Clamp((float)_mood, 0, 100);
+            _mood = Math.Clamp(_mood, 0, 100);
 
             /* show the mood on the status bar above the customer */
             var bar = Entity.GetComponent("status") as StatusBarComponent;
