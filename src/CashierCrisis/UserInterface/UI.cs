@@ -76,14 +76,13 @@ namespace CashierCrisis.UserInterface
             return button;
         }
 
-        protected UIText AddText(string text, Vector2 position)
+        protected void AddText(string text, Vector2 position)
         {
             UIText label = new UIText(text);
             label.Font = Font;
             label.Position = position;
             label.Active = false;
             AddWidget(label);
-            return label;
         }
 
         public void NextWidget()
