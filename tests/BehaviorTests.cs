@@ -79,5 +79,39 @@ namespace CashierCrisis.Tests
             pass = false;
             Assert.Equal(Status.Failed, failing.Execute(Frame));
         }
+
+        [Fact]
+        public void SelectorStartsAgainFromItsFirstChild()
+        {
+            var selector = new Selector();
+            bool first = false;
+            bool second = true;
+            selector.Add(new Condition { Evaluation = () => first });
+            selector.Add(new Condition { Evaluation = () => second });
+
+            Assert.Equal(Status.Running, selector.Execute(Frame));
+            Assert.Equal(Status.Completed, selector.Execute(Frame));
+            first = true;
+            second = false;
+            Assert.Equal(Status.Completed, selector.Execute(Frame));
+
+            first = false;
+            Assert.Equal(Status.Running, selector.Execute(Frame));
+            Assert.Equal(Status.Running, selector.Execute(Frame));
+            Assert.Equal(Status.Failed, selector.Execute(Frame));
+            first = true;
+            Assert.Equal(Status.Completed, selector.Execute(Frame));
+        }
+
+        [Fact]
+        public void TimerEndsItsChildAfterItsSeconds()
+        {
+            var timer = new Timer { Seconds = 1 };
+            timer.Add(new Wait { Miliseconds = int.MaxValue });
+
+            Assert.Equal(Status.Running, timer.Execute(Frame));
+            System.Threading.Thread.Sleep(1100);
+            Assert.Equal(Status.Completed, timer.Execute(Frame));
+        }
     }
 }

@@ -75,7 +75,7 @@ namespace CashierCrisis.Tests
                 var mood = customer.GetComponent("mood") as MoodComponent;
                 Assert.Equal(4, mood.MoodGrowthRate);
                 Assert.Equal(1, mood.MoodDecayRate);
-                Assert.Equal(2.5f, (customer.GetComponent("physics") as PhysicsComponent).MaxSpeed);
+                Assert.Equal(2f, (customer.GetComponent("physics") as PhysicsComponent).MaxSpeed);
 
                 game.Press(Keys.P);
                 Assert.IsType<PauseUI>(ui.Current);

@@ -55,6 +55,11 @@ namespace CashierCrisis.Tests
 
             Assert.Equal(new List<int> { 0, 1, 2 }, search.PathToTarget());
             Assert.Equal(2, search.CostToTarget);
+
+            /* asked again, it searches afresh, and its queue starts at the source */
+            Assert.Equal(new List<int> { 1, 2 }, search.GetPathToTarget(1, 2));
+            Assert.Equal(1, search.CostToTarget);
+            Assert.Equal(new[] { 0, 1, 2 }, search.GetPathToTargetQ(0, 2));
         }
     }
 }

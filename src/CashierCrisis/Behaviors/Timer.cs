@@ -22,7 +22,12 @@ namespace CashierCrisis.Behaviors
 
         public override Status Execute(GameTime gameTime)
         {
-            if(DateTime.Now <= _endTime)
+            if (_endTime == DateTime.MinValue)
+            {
+                _endTime = DateTime.Now.AddSeconds(Seconds);
+            }
+
+            if(DateTime.Now >= _endTime)
             {
                 return Completed;
             }

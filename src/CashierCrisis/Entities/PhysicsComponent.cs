@@ -9,7 +9,7 @@ namespace CashierCrisis.Entities
         private float _mass = 1;
         private Vector2 _heading;
         private Vector2 _side;
-        private float _maxSpeed = 3.5f;
+        private float _maxSpeed = 3;
         private float _maxForce = 2;
 
         public float Mass

@@ -62,7 +62,7 @@ namespace CashierCrisis.Entities
 
             if(physics.Velocity.Length()> physics.MaxSpeed)
             {
-                physics.Velocity.Normalize();
+                physics.Velocity = Vector2.Normalize(physics.Velocity) * physics.MaxSpeed;
             }
 
             this.Entity.Position.X += physics.Velocity.X;
@@ -70,8 +70,7 @@ namespace CashierCrisis.Entities
 
             if(physics.Velocity.LengthSquared() > 0.0000001)
             {
-                physics.Velocity.Normalize();
-                physics.Heading = physics.Velocity;
+                physics.Heading = Vector2.Normalize(physics.Velocity);
                 physics.Side = new Vector2(-physics.Heading.Y, physics.Heading.X);
             }
         }
@@ -218,7 +217,7 @@ namespace CashierCrisis.Entities
                 return Seek(evader.Position);
             }
 
-            float LookAheadTime = toEvader.Length() / physics.MaxSpeed + evadersPhysics.MaxSpeed;
+            float LookAheadTime = toEvader.Length() / (physics.MaxSpeed + evadersPhysics.MaxSpeed);
 
             return Seek(evader.Position + evadersPhysics.Velocity * LookAheadTime);
 
@@ -229,7 +228,7 @@ namespace CashierCrisis.Entities
             var toPursuer = pursuer.Position - this.Entity.Position;
             PhysicsComponent pursuersPhysics = (PhysicsComponent)pursuer.GetComponent("physics");
 
-            float LookAheadTime = toPursuer.Length() / physics.MaxSpeed + pursuersPhysics.MaxSpeed;
+            float LookAheadTime = toPursuer.Length() / (physics.MaxSpeed + pursuersPhysics.MaxSpeed);
 
             return Flee(pursuer.Position + pursuersPhysics.Velocity * LookAheadTime);
 

@@ -77,7 +77,7 @@ namespace CashierCrisis.Graphs
                 nd = edge.From;
                 path.Enqueue(nd);
             }
-            return path;
+            return new Queue<int>(path.Reverse());
         }
 
         /// <summary>
@@ -113,6 +113,14 @@ namespace CashierCrisis.Graphs
         /// </summary>
         public void Search()
         {
+            for (int i = 0; i < _graph.NodeCount; i++)
+            {
+                _shortestPathTree[i] = default(E);
+                _searchFrontier[i] = default(E);
+                _fCosts[i] = 0;
+                _gCosts[i] = 0;
+            }
+
             var pq = new IndexedPriorityQueueLow<double>(_fCosts, _graph.NodeCount);
 
             pq.Insert(_source);

@@ -13,6 +13,7 @@ namespace CashierCrisis.Behaviors
         {
             if(Children.Count == 0 || childIndex >= Children.Count)
             {
+                childIndex = 0;
                 return Failed;
             }
 
@@ -20,7 +21,9 @@ namespace CashierCrisis.Behaviors
 
             switch (node.Execute(gameTime))
             {
-                case Status.Completed: return Completed;
+                case Status.Completed:
+                    childIndex = 0;
+                    return Completed;
                 case Status.Failed:
                     childIndex++;
                     return Running;
