@@ -210,9 +210,9 @@ namespace CashierCrisis.Entities
             var toEvader = evader.Position - this.Entity.Position;
             PhysicsComponent evadersPhysics = (PhysicsComponent)evader.GetComponent("physics");
 
-            float AHeadingPercentage = Vector2.Dot(physics.Heading, evadersPhysics.Heading);
+            float relativeHeading = Vector2.Dot(physics.Heading, evadersPhysics.Heading);
 
-            if ((Vector2.Dot(toEvader, physics.Heading) > 0) && (AHeadingPercentage < -0.95))
+            if ((Vector2.Dot(toEvader, physics.Heading) > 0) && (relativeHeading < -0.95))
             {
                 return Seek(evader.Position);
             }
@@ -241,9 +241,9 @@ namespace CashierCrisis.Entities
             {
                 if (entities[i] == this.Entity) continue;
 
-                var SomethingToRemove = Entity.Position - entities[i].Position;
+                var toEntity = Entity.Position - entities[i].Position;
 
-                steeringForce += Vector2.Normalize(SomethingToRemove) / SomethingToRemove.Length();
+                steeringForce += Vector2.Normalize(toEntity) / toEntity.Length();
             }
             return steeringForce;
         }
