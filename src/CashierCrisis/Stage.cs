@@ -219,8 +219,6 @@ namespace CashierCrisis
             while (n > 0)
             {
                 int k = random.Next(n + 1);
-                CustomerData d1 = dataList[k];
-                CustomerData d2 = dataList[n];
                 Swap(n, k);
                 n--;
             }
