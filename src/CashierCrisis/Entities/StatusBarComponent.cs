@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Color = Microsoft.Xna.Framework.Color;
 
 namespace CashierCrisis.Entities
 {
@@ -68,7 +67,7 @@ namespace CashierCrisis.Entities
             var fillRect = new Rectangle(0,
                                          BarHeight,
                                          (int)(Sprite.Width * (Current / 100.0)),
-                                         24
+                                         BarHeight
                                         );
 
             spriteBatch.Draw(Sprite, Position, fillRect, color);
